@@ -1,0 +1,8 @@
+namespace Framework.PubSub.V3.ReceivePublished
+{
+    public enum SourceSystem
+    {
+        PCM,
+        EA
+    }
+}
