@@ -32,7 +32,7 @@ namespace Framework.PubSub.V3.SyncInterfaces
             serviceInformation.Machine = server;
             serviceInformation.Port = port;
 
-            GetChannel   = x => DynamicClientFactory.GetChannel<ISynchronousPubSub>(serviceInformation);
+            GetChannel = x => DynamicClientFactory.GetChannel<ISynchronousPubSub>(serviceInformation);
         }
 
         public bool Subscribe(ReceivePublished.SourceSystem system, string eventName,
